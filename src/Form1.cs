@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Net;
 using System.Diagnostics;
 using System.IO;
@@ -787,9 +788,10 @@ namespace FreeSky
                 Regex version_regex = null;
                 string remoteVersion = null;
 
-                if (RemoteFileExists(@"http://203.0.113.15/p.txt"))
+                string updateServer = ConfigurationManager.AppSettings["UpdateServer"];
+                if (RemoteFileExists(updateServer + "/p.txt"))
                 {
-                    info = wc.DownloadString("http://203.0.113.15/update.php?product=TWEAKSKYPE").Trim();
+                    info = wc.DownloadString(updateServer + "/update.php?product=TWEAKSKYPE").Trim();
                     version_regex = new Regex("[0-9]*.[0-9]*.[0-9]*.[0-9]*", RegexOptions.IgnoreCase);
                     MatchCollection matches = version_regex.Matches(info);
                     // Only the first match is used.
