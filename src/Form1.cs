@@ -675,7 +675,7 @@ namespace FreeSky
                         doc.XmlResolver = null;
                         doc.Load(folder + "\\config.xml");
                         XmlNodeList adNodes = doc.SelectNodes("//config/Lib/DynContent");
-                        bool changed = false;
+                        bool changedPromo = false, changedTip = false;
                         foreach (XmlElement adNode in adNodes)
                         {
                             foreach (XmlElement sub in adNode.ChildNodes)
@@ -684,25 +684,27 @@ namespace FreeSky
                                 if (sub.Name == "DisablePromo")
                                 {
                                     sub.InnerText = "1";
-                                    changed = true;
+                                    changedPromo = true;
                                 }
                                 if (sub.Name == "DisableTip")
                                 {
                                     sub.InnerText = "1";
-                                    changed = true;
+                                    changedTip = true;
                                 }
                             }
                         }
-                        // changed becomes true as soon as either element exists. A file holding
-                        // only one of the two therefore does not get the other added. Both are
-                        // appended to the first DynContent only when none of them exists.
-                        if (!changed)
+                        // Each of the two elements that no DynContent holds is appended to the
+                        // first DynContent, so a file holding only one of them gets the other.
+                        XmlNode root = doc.SelectSingleNode("//config/Lib/DynContent");
+                        if (!changedPromo)
                         {
-                            XmlNode root = doc.SelectSingleNode("//config/Lib/DynContent");
                             XmlNode node = doc.CreateNode(XmlNodeType.Element, "DisablePromo", null);
                             node.InnerText = "1";
                             root.AppendChild(node);
-                            node = doc.CreateNode(XmlNodeType.Element, "DisableTip", null);
+                        }
+                        if (!changedTip)
+                        {
+                            XmlNode node = doc.CreateNode(XmlNodeType.Element, "DisableTip", null);
                             node.InnerText = "1";
                             root.AppendChild(node);
                         }
