@@ -19,7 +19,8 @@ namespace FreeSky.Tests
     /// <summary>
     /// Runs Form1 as Program does, in the HOME and registry that tests/run gives each run, with
     /// the update-server stand-in on the port that this assembly's App.config names. Every message
-    /// box that opens while a test pumps messages is read into messageBoxes and answered No.
+    /// box is read into messageBoxes and answered No: those on the test's thread by a timer while
+    /// the thread pumps messages, those of Form1's update check by WaitForUpdateCheck.
     /// </summary>
     [TestFixture]
     public class Form1Tests
@@ -175,6 +176,8 @@ namespace FreeSky.Tests
                 {
                     StartUpdateServer(versions[i]);
                     Reset();
+                    // The check starts in the constructor; the form stays hidden, so that only the
+                    // check's own thread works the display.
                     form = new Form1();
 
                     WaitForUpdateCheck();
