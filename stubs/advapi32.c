@@ -15,7 +15,6 @@ int OpenProcessToken(void *process, uint32_t access, void **handle)
 {
     (void)process;
     (void)access;
-    memset(token, 0, sizeof token);
     *handle = token;
     return 1;
 }
