@@ -47,10 +47,11 @@ namespace FreeSky
                 cult_system = cult_english;
             }
 
-            // The check runs on its own thread, so network waits do not hold up the form. It is
-            // started before CheckRights, so it is already running if CheckRights ends or restarts
-            // the process.
+            // The check runs on its own thread, so network waits do not hold up the form, and in
+            // the background, so it ends with the program. It is started before CheckRights, so it
+            // is already running if CheckRights ends or restarts the process.
             UpdateCheck = new Thread(CheckForUpdate);
+            UpdateCheck.IsBackground = true;
             UpdateCheck.Start();
 
             // CheckRights may exit the process before the form is shown.
@@ -228,8 +229,8 @@ namespace FreeSky
         /// <summary>
         /// Treats each subfolder of %APPDATA%\Skype that is not in the list below as a profile. Ads
         /// count as disabled only when every profile's config.xml has both DisablePromo and
-        /// DisableTip set to "1". With no profiles found, the result stays true and the button is
-        /// disabled.
+        /// DisableTip set to "1". With no profiles found, or no Skype folder at all, the result
+        /// stays true and the button is disabled.
         /// </summary>
         private void LoadAdsStatus()
         {
@@ -245,7 +246,7 @@ namespace FreeSky
             exceptions.Add(path + "\\shared_httpfe");
 
              adsDisabled = true;
-            foreach (string folder in Directory.GetDirectories(path))
+            foreach (string folder in Directory.Exists(path) ? Directory.GetDirectories(path) : new string[0])
             {
                 // The flags are reset for each folder, so one profile's settings never count for
                 // another.
@@ -694,8 +695,14 @@ namespace FreeSky
                             }
                         }
                         // Each of the two elements that no DynContent holds is appended to the
-                        // first DynContent, so a file holding only one of them gets the other.
+                        // first DynContent, so a file holding only one of them gets the other. A
+                        // file without DynContent gets one, and a Lib for it where that is missing.
                         XmlNode root = doc.SelectSingleNode("//config/Lib/DynContent");
+                        if (root == null)
+                        {
+                            XmlNode lib = doc.SelectSingleNode("//config/Lib") ?? doc.SelectSingleNode("//config").AppendChild(doc.CreateNode(XmlNodeType.Element, "Lib", null));
+                            root = lib.AppendChild(doc.CreateNode(XmlNodeType.Element, "DynContent", null));
+                        }
                         if (!changedPromo)
                         {
                             XmlNode node = doc.CreateNode(XmlNodeType.Element, "DisablePromo", null);
@@ -899,10 +906,12 @@ namespace FreeSky
                 //Setting the Request method HEAD, you can also use GET too.
                 request.UseDefaultCredentials = true;
                 request.Method = "HEAD";
-                //Getting the Web Response.
-                HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-                //Returns TRUE if the Status code == 200
-                return (response.StatusCode == HttpStatusCode.OK);
+                //Getting the Web Response, closed again once its status is read.
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+                {
+                    //Returns TRUE if the Status code == 200
+                    return (response.StatusCode == HttpStatusCode.OK);
+                }
             }
             catch
             {

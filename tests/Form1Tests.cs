@@ -5,7 +5,6 @@ using System.Configuration;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -59,9 +58,6 @@ namespace FreeSky.Tests
         [TestFixtureSetUp]
         public void StartUpdateServer()
         {
-            // RemoteFileExists leaves each HEAD response open, and this one process runs a check
-            // for every Form1 that it creates.
-            ServicePointManager.DefaultConnectionLimit = 1000;
             StartUpdateServer("1.0.0.0");
         }
 
@@ -197,6 +193,11 @@ namespace FreeSky.Tests
             Assert.AreEqual("Ads are disabled.", Find<Label>("lAdStatus").Text);
             Assert.IsFalse(Find<Button>("btnDisableAds").Enabled);
 
+            Reset();
+            Directory.Delete(Profiles, true);
+            StartForm();
+            Assert.AreEqual("Ads are disabled.", Find<Label>("lAdStatus").Text, "no Skype folder");
+
             foreach (string flags in new[] { "<DisablePromo>1</DisablePromo>", "<DisablePromo>1</DisablePromo><DisableTip>0</DisableTip>" })
             {
                 Reset();
@@ -214,12 +215,16 @@ namespace FreeSky.Tests
             WriteProfile("two", "<DisablePromo>0</DisablePromo>");
             WriteProfile("three", "<DisableTip>0</DisableTip>");
             WriteProfile("four", "");
+            Directory.CreateDirectory(Profiles + "\\five");
+            File.WriteAllText(Profiles + "\\five\\config.xml", "<config><Lib /></config>");
+            Directory.CreateDirectory(Profiles + "\\six");
+            File.WriteAllText(Profiles + "\\six\\config.xml", "<config />");
             StartForm();
             Assert.AreEqual("Ads are enabled.", Find<Label>("lAdStatus").Text);
 
             Find<Button>("btnDisableAds").PerformClick();
 
-            foreach (string profile in new[] { "one", "two", "three", "four" })
+            foreach (string profile in new[] { "one", "two", "three", "four", "five", "six" })
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(Profiles + "\\" + profile + "\\config.xml");
