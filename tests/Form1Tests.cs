@@ -215,10 +215,8 @@ namespace FreeSky.Tests
             WriteProfile("two", "<DisablePromo>0</DisablePromo>");
             WriteProfile("three", "<DisableTip>0</DisableTip>");
             WriteProfile("four", "");
-            Directory.CreateDirectory(Profiles + "\\five");
-            File.WriteAllText(Profiles + "\\five\\config.xml", "<config><Lib /></config>");
-            Directory.CreateDirectory(Profiles + "\\six");
-            File.WriteAllText(Profiles + "\\six\\config.xml", "<config />");
+            WriteConfig("five", "<config><Lib /></config>");
+            WriteConfig("six", "<config />");
             StartForm();
             Assert.AreEqual("Ads are enabled.", Find<Label>("lAdStatus").Text);
 
@@ -279,8 +277,13 @@ namespace FreeSky.Tests
 
         void WriteProfile(string profile, string flags)
         {
+            WriteConfig(profile, "<?xml version=\"1.0\"?><config><Lib><DynContent>" + flags + "</DynContent></Lib></config>");
+        }
+
+        void WriteConfig(string profile, string config)
+        {
             Directory.CreateDirectory(Profiles + "\\" + profile);
-            File.WriteAllText(Profiles + "\\" + profile + "\\config.xml", "<?xml version=\"1.0\"?><config><Lib><DynContent>" + flags + "</DynContent></Lib></config>");
+            File.WriteAllText(Profiles + "\\" + profile + "\\config.xml", config);
         }
 
         /// <summary>
