@@ -314,7 +314,7 @@ namespace FreeSky
             bool IsProcessElevated = false;
 
             SafeWaitHandle processHandle;
-            NativeMethods.OpenProcessToken(Process.GetCurrentProcess().Handle, (uint)TokenAccessFiles.Query, out processHandle);
+            NativeMethods.OpenProcessToken(Process.GetCurrentProcess().Handle, (uint)TokenAccessLevels.Query, out processHandle);
 
             // An invalid handle throws here. CheckRights catches the exception and shows its
             // message.
