@@ -681,7 +681,6 @@ namespace FreeSky
                         {
                             foreach (XmlElement sub in adNode.ChildNodes)
                             {
-                                string subValue = sub.InnerText;
                                 if (sub.Name == "DisablePromo")
                                 {
                                     sub.InnerText = "1";
